@@ -189,7 +189,6 @@ public static class Engine
         if (SceneManager.loading != null)
         {
             GameObject.all.Clear();
-            waiting.Clear();
             SceneManager.scenes[SceneManager.active = SceneManager.loading]();
             SceneManager.loading = null;
         }
